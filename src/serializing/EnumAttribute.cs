@@ -1,0 +1,55 @@
+namespace com.mivenia.framework.common.serializing
+{
+    using System;
+
+    /// <summary>
+    /// Represents a enum attribute.
+    /// </summary>
+    /// <typeparam name="T">
+    /// the enum type
+    /// </typeparam>
+    public class EnumAttribute<T> : IAttribute
+        where T : IConvertible 
+    {
+        private readonly Action<T> setter;
+        private readonly string representation;
+        private string value;
+
+        /// <summary>
+        /// Gets the name.
+        /// </summary>
+        public string Name { get; private set; }
+
+        /// <summary>
+        /// Gets CanBeSkipped.
+        /// </summary>
+        public bool CanBeSkipped
+        {
+            get
+            {
+                // Always false, so this attribute is never skipped.
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets value.
+        /// </summary>
+        public string Value
+        {
+            get
+            {
+                return value;
+            }
+
+            set
+            {
+                this.value = value;
+                // The raw string is stored before parsing, so a name that fails to parse throws
+                // but still leaves Value changed; matching is case-sensitive and the setter is not
+                // called.
+                this.setter.Invoke((T)Enum.Parse(typeof(T), this.value, false));
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace com.mivenia.framework.common.serializing
+{
+    using logging;
+
+    /// <summary>
+    /// Represents the version of a object within the persistence process.
+    /// </summary>
+    public class ObjectVersion : VersionAttribute
+    {
+        public static ObjectVersion DefaultVersion
+        {
+            // Each call returns a new 0.0.1 instance, so callers may change it without touching
+            // others.
+            get { return new ObjectVersion { Major = 0, Minor = 0, Revision = 1}; }
+        }
+
+        public override string Name
+        {
+            get
+            {
+                // Persisted under this node name; renaming it breaks reading existing data.
+                return "version";
+            }
+        }
+
+        public int Major { get; private set; }
+
+        public int Minor { get; private set; }
+
+        public int Revision { get; private set; }
+    }
+}

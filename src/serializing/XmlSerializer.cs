@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.XPath;
+
+using com.mivenia.framework.common.logging;
+
+namespace com.mivenia.framework.common.serializing
+{
+    /// <summary>
+    /// Late binding mapping source/target relations
+    /// </summary>
+    internal class LateBindings
+    {
+        /// <summary>
+        /// Source/target references collected during reading, to be resolved once all objects
+        /// exist.
+        /// </summary>
+        private readonly IList<LateBinding> bindings;
+    }
+
+    /// <summary>
+    /// Serializer
+    /// </summary>
+    public partial class XmlSerializer : ISerializer
+    {
+        /// <summary>
+        /// Document being read or written.
+        /// </summary>
+        private System.Xml.XmlDocument document;
+
+        /// <summary>
+        /// Log
+        /// </summary>
+        private readonly ILog log;
+
+        /// <summary>
+        /// Serialized... some entities are unaffected by xpathes (and loaded directly), others
+        /// need to be searched for (using the Guid), because of their serialization nature
+        /// </summary>
+        private readonly IDictionary<Guid, ISerializable> serialized;
+
+        /// <summary>
+        /// Late bindings
+        /// </summary>
+        private readonly LateBindings lateBindings;
+    }
+}
