@@ -12,7 +12,7 @@ namespace com.mivenia.framework.common
 {
     public class Impersonator : IDisposable
     {
-        private static readonly ILog Logger = LogManager.GetLogger(typeof(NetworkConnectionAvailability));
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(Impersonator));
 
         private WindowsImpersonationContext _wic;
 

@@ -4,7 +4,6 @@ namespace com.mivenia.framework.common
     using com.mivenia.framework.common.logging;
     using com.mivenia.framework.common.message;
 
-    using EASendMail;
 
     /// <summary>
     /// Sends emails within the  network.

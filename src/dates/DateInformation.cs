@@ -20,6 +20,13 @@ namespace com.mivenia.framework.common.dates
         // year
         private int? _year;
 
+        public DateInformation(int? year, int? month, int? day)
+        {
+            _year = year;
+            _month = month;
+            _day = day;
+        }
+
         /// Gets a DateInformation instance that does not represent anything.
         public static DateInformation None
         {

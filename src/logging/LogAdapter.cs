@@ -10,6 +10,11 @@ namespace com.mivenia.framework.common.logging
         /// </summary>
         private readonly ILog log;
 
+        public LogAdapter(ILog log)
+        {
+            this.log = log;
+        }
+
         /// <summary>
         /// Gets the logger.
         /// </summary>
@@ -20,5 +25,21 @@ namespace com.mivenia.framework.common.logging
                 return this.log;
             }
         }
+
+        public void Debug(object message) { log.Debug(message); }
+
+        public void DebugFormat(string format, params object[] parameters) { log.DebugFormat(format, parameters); }
+
+        public void Info(object message) { log.Info(message); }
+
+        public void InfoFormat(string format, params object[] parameters) { log.InfoFormat(format, parameters); }
+
+        public void Warn(object message) { log.Warn(message); }
+
+        public void WarnFormat(string format, params object[] parameters) { log.WarnFormat(format, parameters); }
+
+        public void Error(object message) { log.Error(message); }
+
+        public void ErrorFormat(string format, params object[] parameters) { log.ErrorFormat(format, parameters); }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 
-using com.mivenia.framework.common.automation;
 using com.mivenia.framework.common.message;
 using com.mivenia.framework.common.services.interfaces;
 

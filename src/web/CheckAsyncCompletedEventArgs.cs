@@ -1,5 +1,6 @@
 namespace com.mivenia.framework.common.web
 {
+    using System;
     using System.ComponentModel;
 
     /// <summary>
@@ -16,6 +17,13 @@ namespace com.mivenia.framework.common.web
         /// afterwards.
         /// </summary>
         private readonly bool internetAvailable;
+
+        public CheckAsyncCompletedEventArgs(bool connected, bool internetAvailable, Exception error, bool cancelled, object userState)
+            : base(error, cancelled, userState)
+        {
+            this.connected = connected;
+            this.internetAvailable = internetAvailable;
+        }
 
         /// <summary>
         /// Gets a value indicating whether it is connected.
