@@ -18,6 +18,15 @@ namespace com.mivenia.framework.common.collections
         /// The wrapped dictionary object.
         /// </summary>
         private readonly IDictionary<TKey, TValue> dictionary;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ReadOnlyDictionary{TKey, TValue}"/> class over the given dictionary.
+        /// </summary>
+        /// <param name="dictionary">The dictionary to wrap.</param>
+        public ReadOnlyDictionary(IDictionary<TKey, TValue> dictionary)
+        {
+            this.dictionary = dictionary;
+        }
         
         public ICollection<TKey> Keys
         {
