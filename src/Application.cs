@@ -33,6 +33,23 @@ namespace com.mivenia.framework.common
         /// </summary>
         private ServiceRegistered serviceRegistered;
 
+        #region Constructors
+
+        /// <summary>
+        /// Keeps the root service manager, registers the network availability in it and passes its
+        /// registrations on to <see cref="ServiceRegisteredEvent"/>.
+        /// </summary>
+        public Application(IRootServiceManager rootServiceManager)
+        {
+            this.rootServiceManager = rootServiceManager;
+            this.applicationId = new Id();
+            this._networkConnectionAvailability = new NetworkConnectionAvailability();
+            this.rootServiceManager.ServiceRegisteredEvent += this.OnServiceRegistered;
+            this.rootServiceManager.RegisterService(typeof(INetworkConnectionAvailability), this._networkConnectionAvailability);
+        }
+
+        #endregion Constructors
+
         #region Public Events
 
         /// <summary>
@@ -100,5 +117,12 @@ namespace com.mivenia.framework.common
         }
         
         #endregion Public Properties
+
+        private void OnServiceRegistered(string serviceName)
+        {
+            var handler = this.serviceRegistered;
+            if (handler != null)
+                handler(serviceName);
+        }
     }
 }
