@@ -22,6 +22,17 @@ namespace com.mivenia.framework.common.navigation
         private IEnumerable<T> backItems;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="HistoryChangedArgs{T}"/> class.
+        /// </summary>
+        /// <param name="backItems">the back items of the history</param>
+        /// <param name="forwardItems">the forward items of the history</param>
+        public HistoryChangedArgs(IEnumerable<T> backItems, IEnumerable<T> forwardItems)
+        {
+            this.BackItems = backItems;
+            this.ForwardItems = forwardItems;
+        }
+
+        /// <summary>
         /// Gets the ht collection of back items (ie. the users steps BEFORE the last jup).
         /// </summary>
         public IEnumerable<T> BackItems

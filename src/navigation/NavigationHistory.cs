@@ -38,6 +38,17 @@ namespace com.mivenia.framework.common.navigation
         private T forwardItem;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="NavigationHistory{T}"/> class.
+        /// </summary>
+        /// <param name="maxCount">the maximum number of back entries to keep</param>
+        public NavigationHistory(int maxCount)
+        {
+            this.back = new Stack<T>();
+            this.forward = new Stack<T>();
+            this.maxEntryCount = maxCount;
+        }
+
+        /// <summary>
         /// Occurs when the history changes.
         /// </summary>
         public event ChangedEventHandler<T> Changed
@@ -156,6 +167,78 @@ namespace com.mivenia.framework.common.navigation
             get { return maxEntryCount; }
             // Stored with no range check; zero or negative values are accepted.
             set { maxEntryCount = value; }
+        }
+
+        /// <summary>
+        /// Makes the given item the current one; the old current item goes back and the forward entries are cleared.
+        /// </summary>
+        /// <param name="item">the item to go to</param>
+        public void Add(T item)
+        {
+            if (this.currentItem != null)
+            {
+                this.back.Push(this.currentItem);
+            }
+
+            if (this.back.Count > this.maxEntryCount)
+            {
+                // Keeps the newest MaxCount entries, so the oldest ones are dropped first.
+                T[] items = this.back.ToArray();
+                this.back.Clear();
+                for (int i = this.maxEntryCount - 1; i >= 0; i--)
+                {
+                    this.back.Push(items[i]);
+                }
+            }
+
+            this.forward.Clear();
+            this.CurrentItem = item;
+            this.OnChanged();
+        }
+
+        /// <summary>
+        /// Steps one entry back; nothing changes when there is no back entry.
+        /// </summary>
+        /// <returns>the current item after the step</returns>
+        public T Back()
+        {
+            if (this.back.Count > 0)
+            {
+                this.forward.Push(this.currentItem);
+                this.CurrentItem = this.back.Pop();
+                this.OnChanged();
+            }
+
+            return this.currentItem;
+        }
+
+        /// <summary>
+        /// Steps one entry forward; nothing changes when there is no forward entry.
+        /// </summary>
+        /// <returns>the current item after the step</returns>
+        public T Forward()
+        {
+            if (this.forward.Count > 0)
+            {
+                this.back.Push(this.currentItem);
+                this.CurrentItem = this.forward.Pop();
+                this.OnChanged();
+            }
+
+            return this.currentItem;
+        }
+
+        /// <summary>
+        /// Updates the back and forward item and raises Changed.
+        /// </summary>
+        private void OnChanged()
+        {
+            this.BackItem = this.back.Count > 0 ? this.back.Peek() : default(T);
+            this.ForwardItem = this.forward.Count > 0 ? this.forward.Peek() : default(T);
+            if (this.changed != null)
+            {
+                this.changed(this, new HistoryChangedArgs<T>(this.BackItems, this.ForwardItems));
+            }
         }
     }
 }
