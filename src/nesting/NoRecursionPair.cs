@@ -15,6 +15,52 @@ namespace com.mivenia.framework.common.nesting
         /// open.
         /// </summary>
         private readonly IDictionary<T, HashSet<T>> blockingQueues;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="NoRecursionPair{T}"/> class.
+        /// </summary>
+        public NoRecursionPair()
+        {
+            this.blockingQueues = new Dictionary<T, HashSet<T>>();
+        }
+
+        /// <summary>
+        /// Blocks other from myself until the returned context is disposed.
+        /// </summary>
+        public IDisposable Enter(T myself, T other)
+        {
+            HashSet<T> blocked;
+            if (!this.blockingQueues.TryGetValue(myself, out blocked))
+            {
+                blocked = new HashSet<T>();
+                this.blockingQueues[myself] = blocked;
+            }
+
+            blocked.Add(other);
+            return new NoRecursionPairContext<T>(myself, other, this);
+        }
+
+        /// <summary>
+        /// Whether other is blocked from myself.
+        /// </summary>
+        public bool IsBlocked(T myself, T other)
+        {
+            HashSet<T> blocked;
+            return this.blockingQueues.TryGetValue(myself, out blocked) && blocked.Contains(other);
+        }
+
+        /// <summary>
+        /// Removes the pair from the blocking sets.
+        /// </summary>
+        internal void Release(T myself, T other)
+        {
+            HashSet<T> blocked = this.blockingQueues[myself];
+            blocked.Remove(other);
+            if (blocked.Count == 0)
+            {
+                this.blockingQueues.Remove(myself);
+            }
+        }
     }
 
     /// <summary>
