@@ -16,6 +16,19 @@ namespace com.mivenia.framework.common.serializing
         private string value;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="EnumAttribute{T}"/> class.
+        /// </summary>
+        /// <param name="setter">receives the converted value whenever Value is assigned</param>
+        /// <param name="representation">the text format of the value</param>
+        /// <param name="name">the name of the attribute</param>
+        public EnumAttribute(Action<T> setter, string representation, string name)
+        {
+            this.setter = setter;
+            this.representation = representation;
+            this.Name = name;
+        }
+
+        /// <summary>
         /// Gets the name.
         /// </summary>
         public string Name { get; private set; }

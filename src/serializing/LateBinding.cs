@@ -12,6 +12,17 @@ namespace com.mivenia.framework.common.serializing
         private Guid guid;
         private Action<ISerializable> action;
 
+        /// <summary>
+        /// Binds the object with the given id, once known, to the action.
+        /// </summary>
+        /// <param name="guid">the id of the object to resolve</param>
+        /// <param name="action">receives the resolved object</param>
+        public LateBinding(Guid guid, Action<ISerializable> action)
+        {
+            this.Guid = guid;
+            this.Action = action;
+        }
+
         public Guid Guid
         {
             get { return this.guid; }

@@ -23,10 +23,22 @@ namespace com.mivenia.framework.common.serializing
             }
         }
 
-        public int Major { get; private set; }
+        public int Major
+        {
+            get { return this.ElementAt(0); }
+            private set { this.VersionElements = new[] { value, this.Minor, this.Revision }; }
+        }
 
-        public int Minor { get; private set; }
+        public int Minor
+        {
+            get { return this.ElementAt(1); }
+            private set { this.VersionElements = new[] { this.Major, value, this.Revision }; }
+        }
 
-        public int Revision { get; private set; }
+        public int Revision
+        {
+            get { return this.ElementAt(2); }
+            private set { this.VersionElements = new[] { this.Major, this.Minor, value }; }
+        }
     }
 }

@@ -28,6 +28,16 @@ namespace com.mivenia.framework.common.serializing
                                                                                            };
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ProgramVersion"/> class: the version number and its mapped
+        /// revision (9.5.1), and the status in DetailVersion.
+        /// </summary>
+        public ProgramVersion()
+        {
+            this.Value = VersionNumber + "." + VersionToRevisionMapping[VersionNumber];
+            this.DetailVersion = this.Value + " " + VersionStatus;
+        }
+
+        /// <summary>
         /// Gets the detail version attribute.
         /// </summary>
         public string DetailVersion { get; }

@@ -26,6 +26,22 @@ namespace com.mivenia.framework.common.serializing
         private readonly Func<string, TKey> keyFactory;
         private readonly Func<string, TVal> valFactory;
         private string nodeName;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableDictionary{TKey,TVal}"/> class over the owner's
+        /// dictionary, which reading fills.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <param name="kvp">the dictionary to write and to fill</param>
+        /// <param name="keyFactory">makes a key for a node name</param>
+        /// <param name="valFactory">makes a value for a node name</param>
+        public SerializableDictionary(string nodeName, Dictionary<TKey, TVal> kvp, Func<string, TKey> keyFactory, Func<string, TVal> valFactory)
+        {
+            this.NodeName = nodeName;
+            this.kvp = kvp;
+            this.keyFactory = keyFactory;
+            this.valFactory = valFactory;
+        }
         
         public string NodeName
         {
@@ -69,12 +85,41 @@ namespace com.mivenia.framework.common.serializing
             }
         }
 
+        /// <summary>
+        /// Creates a key and a value by turns: a key first, then the value that belongs to it.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <returns>the new key or value</returns>
+        public ISerializable CreateFor(string nodeName)
+        {
+            if (this.lastReadKey != null && this.lastReadValue == null)
+            {
+                return this.lastReadValue = this.valFactory(nodeName);
+            }
+
+            this.lastReadValue = null;
+            return this.lastReadKey = this.keyFactory(nodeName);
+        }
+
+        /// <summary>
+        /// After load; nothing to do.
+        /// </summary>
+        public void AfterLoad()
+        {
+        }
+
         public Action<ISerializable> DeRefAction
         {
             get
             {
                 return entry =>
                     {
+                        // The key itself is attached with its value, so its own re-attach is skipped.
+                        if (entry == this.lastReadKey)
+                        {
+                            return;
+                        }
+
                         // Pairs the incoming value with the last key read, so a key has to be read
                         // before its value; a repeated key replaces the earlier value instead of
                         // throwing.

@@ -27,6 +27,21 @@ namespace com.mivenia.framework.common.serializing
         private bool entityList;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableList{TVal}"/> class over the owner's list, which reading fills.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <param name="list">the list to write and to fill</param>
+        /// <param name="valFactory">makes an element for a node name</param>
+        /// <param name="entityList">whether this is a list of entities</param>
+        public SerializableList(string nodeName, List<TVal> list, Func<string, TVal> valFactory, bool entityList)
+        {
+            this.NodeName = nodeName;
+            this.list = list;
+            this.valFactory = valFactory;
+            this.IsEntityList = entityList;
+        }
+
+        /// <summary>
         /// Gets and sets the node name.
         /// </summary>
         public string NodeName
@@ -92,6 +107,23 @@ namespace com.mivenia.framework.common.serializing
                     yield return object2Store;
                 }
             }
+        }
+
+        /// <summary>
+        /// Creates an element for the given node name through the factory.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <returns>the new element</returns>
+        public ISerializable CreateFor(string nodeName)
+        {
+            return this.valFactory(nodeName);
+        }
+
+        /// <summary>
+        /// After load; nothing to do.
+        /// </summary>
+        public void AfterLoad()
+        {
         }
 
         /// <summary>

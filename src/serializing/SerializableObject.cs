@@ -11,6 +11,26 @@ namespace com.mivenia.framework.common.serializing
     public abstract class SerializableObject : ISerializable
     {
         /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableObject"/> class whose children need no re-attaching.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        protected SerializableObject(string nodeName)
+            : this(nodeName, entry => { })
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableObject"/> class.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <param name="deRefAction">attaches each child node read</param>
+        protected SerializableObject(string nodeName, Action<ISerializable> deRefAction)
+        {
+            this.NodeName = nodeName;
+            this.DeRefAction = deRefAction;
+        }
+
+        /// <summary>
         /// Returns the type of the concrete object.
         /// </summary>
         public abstract ObjectVersion Version { get; }
@@ -56,5 +76,12 @@ namespace com.mivenia.framework.common.serializing
         /// Retrieves the method to wich to add a de-referenced node (which has to be serializable).
         /// </summary>
         public Action<ISerializable> DeRefAction { get; }
+
+        /// <summary>
+        /// Called once everything has been read; does nothing here.
+        /// </summary>
+        public virtual void AfterLoad()
+        {
+        }
     }
 }

@@ -12,6 +12,21 @@ namespace com.mivenia.framework.common.serializing
         private readonly Action<ISerializable> setter;
 
         private string nodeName;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableReference"/> class.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <param name="node">the node referred to; only its id is written</param>
+        /// <param name="factory">makes a node for a node name</param>
+        /// <param name="setter">receives the node referred to once reading has resolved it</param>
+        public SerializableReference(string nodeName, ISerializable node, Func<string, ISerializable> factory, Action<ISerializable> setter)
+        {
+            this.NodeName = nodeName;
+            this.node = node;
+            this.factory = factory;
+            this.setter = setter;
+        }
         
         public string NodeName
         {
@@ -53,6 +68,23 @@ namespace com.mivenia.framework.common.serializing
                 // Always yields exactly one child, even when node is null.
                 yield return node;
             }
+        }
+
+        /// <summary>
+        /// Creates a node for the given node name through the factory.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <returns>the new node</returns>
+        public ISerializable CreateFor(string nodeName)
+        {
+            return this.factory(nodeName);
+        }
+
+        /// <summary>
+        /// After load; nothing to do.
+        /// </summary>
+        public void AfterLoad()
+        {
         }
 
         /// <summary>

@@ -10,8 +10,17 @@ namespace com.mivenia.framework.common.serializing
     /// </summary>
     public class SerializableString : ISerializable 
     {
-        private readonly string value;
+        private string value;
         private readonly Action<string> setter;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableString"/> class.
+        /// </summary>
+        /// <param name="value">the string</param>
+        public SerializableString(string value)
+        {
+            this.value = value;
+        }
 
         public string NodeName
         {
@@ -44,9 +53,9 @@ namespace com.mivenia.framework.common.serializing
         {
             get
             {
-                // Creates a new attribute on every call with a setter that does nothing, so
-                // assigning its Value does not change this string.
-                yield return new StringAttribute(s => { }, "string", "value") { Value = value };
+                // Creates a new attribute on every call with a setter that stores into this string,
+                // so assigning its Value changes this string.
+                yield return new StringAttribute(s => this.value = s, "string", "value") { Value = value };
             }
         }
 
@@ -56,6 +65,23 @@ namespace com.mivenia.framework.common.serializing
             {
                 yield break;
             }
+        }
+
+        /// <summary>
+        /// A string has no child nodes to create.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <returns>never returns</returns>
+        public ISerializable CreateFor(string nodeName)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// After load; nothing to do.
+        /// </summary>
+        public void AfterLoad()
+        {
         }
 
         public Action<ISerializable> DeRefAction

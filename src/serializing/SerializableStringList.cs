@@ -24,6 +24,17 @@ namespace com.mivenia.framework.common.serializing
         private string nodeName;
         
         /// <summary>
+        /// Initializes a new instance of the <see cref="SerializableStringList"/> class over the owner's list, which reading fills.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <param name="list">the list to write and to fill</param>
+        public SerializableStringList(string nodeName, List<string> list)
+        {
+            this.NodeName = nodeName;
+            this.list = list;
+        }
+
+        /// <summary>
         /// Gets and sets the node name.
         /// </summary>
         public string NodeName
@@ -78,6 +89,23 @@ namespace com.mivenia.framework.common.serializing
                     yield return new SerializableString(object2Store);
                 }
             }
+        }
+
+        /// <summary>
+        /// Creates an empty string node, which reading fills.
+        /// </summary>
+        /// <param name="nodeName">the node name</param>
+        /// <returns>the new string node</returns>
+        public ISerializable CreateFor(string nodeName)
+        {
+            return new SerializableString(null);
+        }
+
+        /// <summary>
+        /// After load; nothing to do.
+        /// </summary>
+        public void AfterLoad()
+        {
         }
 
         /// <summary>

@@ -16,6 +16,37 @@ namespace com.mivenia.framework.common.serializing
         /// exist.
         /// </summary>
         private readonly IList<LateBinding> bindings;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="LateBindings"/> class.
+        /// </summary>
+        public LateBindings()
+        {
+            this.bindings = new List<LateBinding>();
+        }
+
+        /// <summary>
+        /// Keeps a binding until Resolve.
+        /// </summary>
+        /// <param name="binding">the binding</param>
+        public void Add(LateBinding binding)
+        {
+            this.bindings.Add(binding);
+        }
+
+        /// <summary>
+        /// Hands each binding's action the object of its id, then forgets the bindings.
+        /// </summary>
+        /// <param name="serialized">the objects read, by id</param>
+        public void Resolve(IDictionary<Guid, ISerializable> serialized)
+        {
+            foreach (var binding in this.bindings)
+            {
+                binding.Action(serialized[binding.Guid]);
+            }
+
+            this.bindings.Clear();
+        }
     }
 
     /// <summary>
