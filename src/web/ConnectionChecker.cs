@@ -2,6 +2,8 @@ namespace com.mivenia.framework.common.web
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
+    using System.Net;
+    using System.Net.NetworkInformation;
 
     /// <summary>
     /// This object allows checking whether an internet connection exists or not.
@@ -68,6 +70,51 @@ namespace com.mivenia.framework.common.web
         /// </summary>
         public bool IsBusy { get; protected set; }
 
+        /// <summary>
+        /// Checks the connection: the internet is available when a GET of <see cref="PingUri"/> is answered
+        /// (any HTTP status) within a short timeout; connected when a network interface is up or the internet
+        /// answered. Raises <see cref="ConnectionChanged"/> when either value changed.
+        /// </summary>
+        public void Check()
+        {
+            bool internetAvailable = false;
+            if (this.pingUri != null)
+            {
+                WebRequest request = WebRequest.Create(this.pingUri);
+                request.Timeout = 2000;
+                try
+                {
+                    using (request.GetResponse())
+                    {
+                        internetAvailable = true;
+                    }
+                }
+                catch (WebException e)
+                {
+                    // A response with an error status is an answer too; no connection is none.
+                    if (e.Response != null)
+                    {
+                        internetAvailable = true;
+                        e.Response.Close();
+                    }
+                }
+            }
+
+            bool connected = internetAvailable || NetworkInterface.GetIsNetworkAvailable();
+            if (connected == this.IsConnected && internetAvailable == this.IsInternetAvailable)
+            {
+                return;
+            }
+
+            this.IsConnected = connected;
+            this.IsInternetAvailable = internetAvailable;
+            EventHandler<ConnectionEventArgs> handler = this.connectionChanged;
+            if (handler != null)
+            {
+                handler(this, new ConnectionEventArgs { IsConnected = connected, IsInternetAvailable = internetAvailable });
+            }
+        }
+
         #region asynchronous operation
 
         /// <summary>
@@ -88,6 +135,43 @@ namespace com.mivenia.framework.common.web
         {
             add { this.asyncCompleted += value; }
             remove { this.asyncCompleted -= value; }
+        }
+
+        /// <summary>
+        /// Runs <see cref="Check()"/> asynchronously and raises <see cref="CheckAsyncCompleted"/> when it is done.
+        /// Does nothing while a check is running.
+        /// </summary>
+        /// <param name="userState">passed on in the completion event</param>
+        public void CheckAsync(object userState)
+        {
+            if (this.IsBusy)
+            {
+                return;
+            }
+
+            this.IsBusy = true;
+            CheckCaller caller = this.Check;
+            caller.BeginInvoke(
+                result =>
+                {
+                    Exception error = null;
+                    try
+                    {
+                        caller.EndInvoke(result);
+                    }
+                    catch (Exception e)
+                    {
+                        error = e;
+                    }
+
+                    this.IsBusy = false;
+                    EventHandler<CheckAsyncCompletedEventArgs> handler = this.asyncCompleted;
+                    if (handler != null)
+                    {
+                        handler(this, new CheckAsyncCompletedEventArgs(this.IsConnected, this.IsInternetAvailable, error, this.Cancel, userState));
+                    }
+                },
+                null);
         }
 
         #endregion

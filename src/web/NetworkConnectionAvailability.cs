@@ -30,6 +30,16 @@ namespace com.mivenia.framework.common.web
         private readonly ConnectionChecker checker;
 
         /// <summary>
+        /// Makes the checker, follows its connection changes and starts the connection search.
+        /// </summary>
+        public NetworkConnectionAvailability()
+        {
+            this.checker = new ConnectionChecker();
+            this.checker.ConnectionChanged += this.CheckerConnectionChanged;
+            this.checker.CheckAsync(null);
+        }
+
+        /// <summary>
         /// Occurs when the online state changes.
         /// </summary>
         public event OnlineStateChanged OnlineStateChangedEvent
@@ -44,5 +54,24 @@ namespace com.mivenia.framework.common.web
         public bool IsOnline { get; set; }
 
         public bool UserForceOffline { get; set; }
+
+        /// <summary>
+        /// Online = connected and not forced offline; raises <see cref="OnlineStateChangedEvent"/> when that changes.
+        /// </summary>
+        private void CheckerConnectionChanged(object sender, ConnectionEventArgs e)
+        {
+            bool isOnline = e.IsConnected && !this.UserForceOffline;
+            if (isOnline == this.IsOnline)
+            {
+                return;
+            }
+
+            this.IsOnline = isOnline;
+            OnlineStateChanged handler = this.onlineStateChanged;
+            if (handler != null)
+            {
+                handler(isOnline);
+            }
+        }
     }
 }
