@@ -19,6 +19,14 @@ namespace com.mivenia.framework.common.exception
         /// </summary>
         private bool hasBeenRaised;
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MiveniaException"/> class.
+        /// </summary>
+        /// <param name="message">The message.</param>
+        public MiveniaException(Message message)
+        {
+            this.message = message;
+        }
 
 
         /// <summary>
@@ -50,6 +58,20 @@ namespace com.mivenia.framework.common.exception
             }
         }
 
+        /// <summary>
+        /// Reports the exception through <see cref="ExceptionRaisedEvent"/>, once only; the stack trace
+        /// is left out when <see cref="WithOutStackTrace"/> is set.
+        /// </summary>
+        public void Raise()
+        {
+            if (this.hasBeenRaised)
+            {
+                return;
+            }
+
+            this.hasBeenRaised = true;
+            ExceptionRaisedEvent?.Invoke(this.WithOutStackTrace ? null : this.StackTrace, this.message);
+        }
 
 
         /// <summary>

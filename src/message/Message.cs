@@ -21,6 +21,19 @@ namespace com.mivenia.framework.common.message
         /// </summary>
         private string formattedMessage;
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Message"/> class.
+        /// </summary>
+        /// <param name="messageCode">The message code.</param>
+        /// <param name="category">The category.</param>
+        /// <param name="values">The values.</param>
+        public Message(string messageCode, MessageCategory category, params string[] values)
+        {
+            this.messageCode = messageCode;
+            this.messageCategory = category;
+            this.values = values;
+        }
+
         #region Properties
 
         /// <summary>
