@@ -298,6 +298,9 @@ namespace com.mivenia.framework.common
                             && TryParseMonth(elements[1], out month)
                             && TryParseDay(elements[0], out day);
                         break;
+                    default:
+                        parsed = false;
+                        break;
                 }
             }
 
