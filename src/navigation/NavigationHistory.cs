@@ -202,14 +202,7 @@ namespace com.mivenia.framework.common.navigation
         /// <returns>the current item after the step</returns>
         public T Back()
         {
-            if (this.back.Count > 0)
-            {
-                this.forward.Push(this.currentItem);
-                this.CurrentItem = this.back.Pop();
-                this.OnChanged();
-            }
-
-            return this.currentItem;
+            return this.Step(this.back, this.forward);
         }
 
         /// <summary>
@@ -218,10 +211,18 @@ namespace com.mivenia.framework.common.navigation
         /// <returns>the current item after the step</returns>
         public T Forward()
         {
-            if (this.forward.Count > 0)
+            return this.Step(this.forward, this.back);
+        }
+
+        /// <summary>
+        /// Moves the current item onto <paramref name="to"/> and takes the next one from <paramref name="from"/>.
+        /// </summary>
+        private T Step(Stack<T> from, Stack<T> to)
+        {
+            if (from.Count > 0)
             {
-                this.back.Push(this.currentItem);
-                this.CurrentItem = this.forward.Pop();
+                to.Push(this.currentItem);
+                this.CurrentItem = from.Pop();
                 this.OnChanged();
             }
 
