@@ -80,8 +80,10 @@ namespace com.mivenia.framework.common
                         if (Win32NativeMethods.DuplicateToken(logonToken, (int)ImpersonationLevel.SecurityImpersonation, ref logonTokenDuplicate) != 0)
                         {
                             // create windows id from token and impersonate.
-                            WindowsIdentity windowsIdentity = new WindowsIdentity(logonTokenDuplicate);
-                            windowsIdentity.Impersonate();
+                            using (WindowsIdentity windowsIdentity = new WindowsIdentity(logonTokenDuplicate))
+                            {
+                                windowsIdentity.Impersonate();
+                            }
                         }
                         else
                         {
@@ -92,6 +94,12 @@ namespace com.mivenia.framework.common
                     {
                         throw new Win32Exception(Marshal.GetLastWin32Error());
                     }
+                }
+                catch
+                {
+                    // go back to the identity from before the revert
+                    UndoImpersonation();
+                    throw;
                 }
                 finally
                 {
