@@ -296,7 +296,8 @@ namespace com.mivenia.framework.common
                         // Y, M, D
                         parsed = TryParseYear(elements[2], out year)
                             && TryParseMonth(elements[1], out month)
-                            && TryParseDay(elements[0], out day);
+                            && TryParseDay(elements[0], out day)
+                            && IsValid(year.Value, month.Value, day.Value, out _);
                         break;
                     default:
                         parsed = false;
@@ -465,6 +466,8 @@ namespace com.mivenia.framework.common
             // "#" storage form.
             if (value is DateInformation dateInformation && destinationType == typeof(string))
             {
+                // Like the base converters, no culture means the current one.
+                culture = culture ?? CultureInfo.CurrentCulture;
                 if (dateInformation.Year == null)
                 {
                     return string.Empty;

@@ -459,7 +459,7 @@ namespace com.mivenia.framework.common
             {
                 // Creates every missing key along the path; an existing key is kept with its
                 // values.
-                Registry.CurrentUser.CreateSubKey(section);
+                Registry.CurrentUser.CreateSubKey(section)?.Close();
             }
         }
 

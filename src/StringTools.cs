@@ -10,7 +10,7 @@ namespace com.mivenia.framework.common {
         static public string FormatNumberStringPadRight(int number, int width) {
             using (LogManager.GetTracer(Logger)) {
                 string res = number.ToString(CultureInfo.InvariantCulture).Trim();
-                string blanks = new string(' ', width - res.Length);
+                string blanks = new string(' ', Math.Max(0, width - res.Length));
                 return res + blanks;
             }
         }
@@ -33,8 +33,9 @@ namespace com.mivenia.framework.common {
                             string right = arr[1];
                             if (right.Contains(".")) {
                                 string[] arr2 = right.Split('.');
-                                if (arr2[0].Length > 1 && arr2[1].Length > 1) {
-                                    if (arr2[1].Length <= 4) {
+                                string topLevel = arr2[arr2.Length - 1];
+                                if (arr2[0].Length > 1 && topLevel.Length > 1) {
+                                    if (topLevel.Length <= 4) {
                                         return true;
                                     } else {
                                         Logger.Warn("Emailaddress check failed: top level domain length needs to be <=3");
@@ -271,10 +272,11 @@ namespace com.mivenia.framework.common {
                                 if (zeitteile.Length != 3) {
                                     Logger.Warn("Es wurden keine 3 Teile (Stunde:Minute:Sekunde) in der Uhrzeit gefunden " + Zeit);
                                 } else {
-                                    stunden = int.Parse(zeitteile[0]);
-                                    minuten = int.Parse(zeitteile[1]);
-                                    sekunden = int.Parse(zeitteile[2]);
-                                    if (stunden < 0 || stunden > 24) {
+                                    // a part that is no number counts as 0, like a part out of range
+                                    int.TryParse(zeitteile[0], out stunden);
+                                    int.TryParse(zeitteile[1], out minuten);
+                                    int.TryParse(zeitteile[2], out sekunden);
+                                    if (stunden < 0 || stunden > 23) {
                                         Logger.Warn("Falsche Angabe der Stunde in der Uhrzeit gefunden " + Zeit);
                                         stunden = 0;
                                     }
@@ -290,16 +292,21 @@ namespace com.mivenia.framework.common {
                             }
                         }
 
-                        if (teile[0].Length == 4) {
-                            int jahr = int.Parse(teile[0]);
-                            int monat = int.Parse(teile[1]);
-                            int tag = int.Parse(teile[2]);
-                            res = new DateTime(jahr, monat, tag, stunden, minuten, sekunden);
-                        } else {
-                            int jahr = int.Parse(teile[2]);
-                            int monat = int.Parse(teile[1]);
-                            int tag = int.Parse(teile[0]);
-                            res = new DateTime(jahr, monat, tag, stunden, minuten, sekunden);
+                        try {
+                            if (teile[0].Length == 4) {
+                                int jahr = int.Parse(teile[0]);
+                                int monat = int.Parse(teile[1]);
+                                int tag = int.Parse(teile[2]);
+                                res = new DateTime(jahr, monat, tag, stunden, minuten, sekunden);
+                            } else {
+                                int jahr = int.Parse(teile[2]);
+                                int monat = int.Parse(teile[1]);
+                                int tag = int.Parse(teile[0]);
+                                res = new DateTime(jahr, monat, tag, stunden, minuten, sekunden);
+                            }
+                        } catch (Exception) {
+                            Logger.Warn("Konnte die Zeichenfolge '" + datumAlsStringIn + "' nicht in ein Datum umwandeln.");
+                            return null;
                         }
                     }
 

@@ -153,8 +153,8 @@ namespace com.mivenia.framework.common.dates
         {
             get
             {
-                // Returns null only when all three parts are missing; any single present part
-                // yields a date.
+                // Returns null when all three parts are missing or they form no valid date; any
+                // single valid part yields a date.
                 if (this.IsNull)
                 {
                     return null;
@@ -181,8 +181,16 @@ namespace com.mivenia.framework.common.dates
                     year = (int)this._year;
                 }
 
-                // create date time
-                return new DateTime(year, month, day, 12, 0, 0, 0);
+                // create date time; impossible parts such as day 0 or 31 June give null, as in
+                // PreciseDate
+                try
+                {
+                    return new DateTime(year, month, day, 12, 0, 0, 0);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    return null;
+                }
             }
         }
 

@@ -56,10 +56,10 @@ namespace com.mivenia.framework.common.thesaurus
         /// </summary>
         private string lastSpellCheckedWord;
         /// <summary>
-        /// The word that Meanings and AllSynonyms look up, and the lock object in Add; it must be
-        /// non-null before Add runs, because lock throws on null.
+        /// The word that Meanings and AllSynonyms look up.
         /// </summary>
         private string lastWordNotFound;
+        private readonly object addLock = new object();
         private MyThes myThes;
         private string thfile;
         private string dicfile;
@@ -218,7 +218,7 @@ namespace com.mivenia.framework.common.thesaurus
 
             tempWords.ForEach(word => hunspell.Add(word));
 
-            lock (lastWordNotFound)
+            lock (addLock)
             {
                 lastSpellCheckedWord = string.Empty;
                 // Re-checks the last unknown word so that the spelling state reflects the new

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.Threading;
 using Xunit;
@@ -51,6 +52,7 @@ namespace com.mivenia.framework.common.Tests
                 Assert.False(DateInformation.TryParse("xyz", out date));
                 Assert.True(date.IsNull);
                 Assert.False(DateInformation.TryParse("1.2.3.4", out date));
+                Assert.False(DateInformation.TryParse("31.2.2007", out date));
             });
             InCulture("en-US", () =>
             {
@@ -93,6 +95,8 @@ namespace com.mivenia.framework.common.Tests
             {
                 Assert.Equal("07.01.1961", Converter.ConvertToString<DateInformation>(new DateInformation(1961, 1, 7)));
                 Assert.Equal("Juli 2007", Converter.ConvertToString<DateInformation>(new DateInformation(2007, 7, null)));
+                // Without a culture the current one is used.
+                Assert.Equal("Juli 2007", TypeDescriptor.GetConverter(typeof(DateInformation)).ConvertTo(new DateInformation(2007, 7, null), typeof(string)));
                 Assert.Equal("2007", Converter.ConvertToString<DateInformation>(new DateInformation(2007, null, null)));
                 Assert.Equal("", Converter.ConvertToString<DateInformation>(DateInformation.None));
                 Assert.Equal(new DateTime(1961, 1, 7), Converter.ConvertFrom<DateInformation>("07.01.1961").PreciseDate);
@@ -110,6 +114,7 @@ namespace com.mivenia.framework.common.Tests
             Assert.Equal(new DateTime(1900, 3, 15, 12, 0, 0), new OldDateInformation(null, 3, null).PreciseDate);
             Assert.Equal(new DateTime(2001, 6, 15, 12, 0, 0), new OldDateInformation(2001, null, null).PreciseDate);
             Assert.Null(new OldDateInformation(2001, 2, 30).PreciseDate);
+            Assert.Null(new OldDateInformation(2001, null, 31).ApproximatedDate);
             Assert.Null(OldDateInformation.None.ApproximatedDate);
         }
 

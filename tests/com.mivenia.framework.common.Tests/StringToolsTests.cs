@@ -9,6 +9,7 @@ namespace com.mivenia.framework.common.Tests
         public void PadsNumbersAndTellsBlankText()
         {
             Assert.Equal("42   ", StringTools.FormatNumberStringPadRight(42, 5));
+            Assert.Equal("12345", StringTools.FormatNumberStringPadRight(12345, 3));
             Assert.True(StringTools.IsNullOrWhitespace(null));
             Assert.True(StringTools.IsNullOrWhitespace(" \t"));
             Assert.False(StringTools.IsNullOrWhitespace(" a "));
@@ -17,6 +18,7 @@ namespace com.mivenia.framework.common.Tests
         [Theory]
         [InlineData("max@example.de", true)]
         [InlineData("max@example.info", true)]
+        [InlineData("max@mail.example.de", true)]
         [InlineData(null, false)]
         [InlineData("max.example.de", false)]
         [InlineData("@example.de", false)]
@@ -56,6 +58,10 @@ namespace com.mivenia.framework.common.Tests
             Assert.Null(StringTools.UmwandelnZuDatum("1.1.2023"));
             Assert.Null(StringTools.UmwandelnZuDatum(""));
             Assert.Equal(new DateTime(2023, 12, 24, 8, 5, 0), StringTools.UmwandelnZuDatum("2023:12:24 08-05-00"));
+            // Parts that neither culture reads give null, not an exception; a bad time part counts as 0.
+            Assert.Null(StringTools.UmwandelnZuDatum("24.13.2023"));
+            Assert.Null(StringTools.UmwandelnZuDatum("aa.bb.cccc"));
+            Assert.Equal(new DateTime(2023, 12, 24, 0, 5, 0), StringTools.UmwandelnZuDatum("2023:12:24 ab-05-00"));
         }
     }
 }
