@@ -29,39 +29,36 @@ namespace com.mivenia.framework.common
             {
                 if(!string.IsNullOrEmpty(plainMessage))
                 {
-                    TripleDESCryptoServiceProvider tdsp = new TripleDESCryptoServiceProvider();
+                    TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider();
                     // set Initialization Vector, used as salt (8 bytes)
-                    tdsp.IV = new byte[] { 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0 };
-
-                    TripleDESCryptoServiceProvider provider1 =  tdsp;
-                    // shortcut reference for the same variable, gets TripleDES object
+                    provider.IV = new byte[] { 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0 };
 
                     // build key (size = 128 bit)
-                    PasswordDeriveBytes pddb = new PasswordDeriveBytes(password, new byte[0]);
-                    provider1.Key = pddb.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
+                    PasswordDeriveBytes keyDerivation = new PasswordDeriveBytes(password, new byte[0]);
+                    provider.Key = keyDerivation.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
 
                     // stream used for encryption
-                    MemoryStream mStrm = new MemoryStream(plainMessage.Length * 2);
-                    CryptoStream stream1 = new CryptoStream(mStrm, provider1.CreateEncryptor(), CryptoStreamMode.Write);
+                    MemoryStream encryptedStream = new MemoryStream(plainMessage.Length * 2);
+                    CryptoStream cryptoStream = new CryptoStream(encryptedStream, provider.CreateEncryptor(), CryptoStreamMode.Write);
 
                     // process the data
-                    byte[] buffer1 = Encoding.UTF8.GetBytes(plainMessage);
-                    stream1.Write(buffer1, 0, buffer1.Length);
+                    byte[] plainBytes = Encoding.UTF8.GetBytes(plainMessage);
+                    cryptoStream.Write(plainBytes, 0, plainBytes.Length);
 
                     // flush potential rest
-                    stream1.FlushFinalBlock();
+                    cryptoStream.FlushFinalBlock();
 
                     // encrypted data is now inside MemoryStream buffer
-                    byte[] buffer2 = new byte[mStrm.Length];
-                    mStrm.Position = 0;
-                    mStrm.Read(buffer2, 0, (int)mStrm.Length);
-                    stream1.Close();
+                    byte[] encryptedBytes = new byte[encryptedStream.Length];
+                    encryptedStream.Position = 0;
+                    encryptedStream.Read(encryptedBytes, 0, (int)encryptedStream.Length);
+                    cryptoStream.Close();
 
-                    string prod = System.Convert.ToBase64String(buffer2);
+                    string encrypted = System.Convert.ToBase64String(encryptedBytes);
 
                     Logger.Debug("Zeichenfolge erfolgreich verschlüsselt.");
 
-                    return prod;
+                    return encrypted;
                 }
                 return "";
             }
@@ -79,39 +76,36 @@ namespace com.mivenia.framework.common
                 {
                     try
                     {
-                        TripleDESCryptoServiceProvider tdsp = new TripleDESCryptoServiceProvider();
+                        TripleDESCryptoServiceProvider provider = new TripleDESCryptoServiceProvider();
                         // set Initialization Vector, used as salt (8 bytes)
-                        tdsp.IV = new byte[] { 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0 };
-
-                        TripleDESCryptoServiceProvider provider1 =  tdsp;
-                        // shortcut reference for the same variable, gets TripleDES object
+                        provider.IV = new byte[] { 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0, 0x0 };
 
                         // build key (size = 128 bit)
-                        PasswordDeriveBytes pddb = new PasswordDeriveBytes(password, new byte[0]);
-                        provider1.Key = pddb.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
+                        PasswordDeriveBytes keyDerivation = new PasswordDeriveBytes(password, new byte[0]);
+                        provider.Key = keyDerivation.CryptDeriveKey("RC2", "MD5", 128, new byte[8]);
 
                         // decode BASE64 encoded string into 8 bit binary data
-                        byte[] buffer1 = System.Convert.FromBase64String(encryptedBase64);
+                        byte[] encryptedBytes = System.Convert.FromBase64String(encryptedBase64);
 
                         // stream used for decryption
-                        MemoryStream stream2 = new MemoryStream(encryptedBase64.Length);
-                        CryptoStream stream1 = new CryptoStream(stream2, provider1.CreateDecryptor(), CryptoStreamMode.Write);
-                        stream1.Write(buffer1, 0, buffer1.Length);
+                        MemoryStream decryptedStream = new MemoryStream(encryptedBase64.Length);
+                        CryptoStream cryptoStream = new CryptoStream(decryptedStream, provider.CreateDecryptor(), CryptoStreamMode.Write);
+                        cryptoStream.Write(encryptedBytes, 0, encryptedBytes.Length);
 
                         // flush potential rest
-                        stream1.FlushFinalBlock();
+                        cryptoStream.FlushFinalBlock();
 
                         // decrypted data is now inside MemoryStream buffer
-                        byte[] buffer2 = new byte[stream2.Length];
-                        stream2.Position = 0;
-                        stream2.Read(buffer2, 0, (int)stream2.Length);
-                        stream1.Close();
+                        byte[] decryptedBytes = new byte[decryptedStream.Length];
+                        decryptedStream.Position = 0;
+                        decryptedStream.Read(decryptedBytes, 0, (int)decryptedStream.Length);
+                        cryptoStream.Close();
 
-                        string prod = Encoding.UTF8.GetString(buffer2);
+                        string decrypted = Encoding.UTF8.GetString(decryptedBytes);
 
                         Logger.Debug("Zeichenfolge erfolgreich entschlüsselt.");
 
-                        return prod;
+                        return decrypted;
                     }
                     catch (Exception ex)
                     {
