@@ -206,34 +206,13 @@ namespace com.mivenia.framework.common.dates
                     return null;
                 }
 
-                // day
-                int? day = null;
-                if (this._day != null)
-                {
-                    day = (int)this._day;
-                }
-
-                // month
-                int? month = null;
-                if (this._month != null)
-                {
-                    month = (int)this._month;
-                }
-
-                // year
-                int? year = null;
-                if (this._year != null)
-                {
-                    year = (int)this._year;
-                }
-
                 // create date time
                 try
                 {
                     // Fills gaps with year 1900, month 6, day 15, so a date with only a month
                     // still gives a DateTime; impossible parts such as 30 February give null
                     // instead of throwing.
-                    return new DateTime(year ?? 1900, month ?? 6, day ?? 15, 12, 0, 0, 0);
+                    return new DateTime(this._year ?? 1900, this._month ?? 6, this._day ?? 15, 12, 0, 0, 0);
                 }
                 catch (ArgumentOutOfRangeException)
                 {

@@ -94,7 +94,7 @@ namespace com.mivenia.framework.common.serializing
         {
             // Passes the resolved object straight to the setter, which is how a reference is
             // attached after reading.
-            get { return entry => this.setter((ISerializable)entry); }
+            get { return entry => this.setter(entry); }
         }
     }
 }
